@@ -31,6 +31,7 @@ public partial class MainWindow
         _MainGrid = MainGrid;
         _DialogGrid = DialogGrid;
         _DialogFrame = DialogFrame;
+        _AdGrid = AdGrid;
 
         MinecraftVersion = Minecraft.GetVersion();
     }
@@ -39,6 +40,12 @@ public partial class MainWindow
     {
         _event = semaphore;
         _AdGrid.Visibility = Visibility.Visible;
+    }
+
+    private void ButtonBase_OnClick(object sender, RoutedEventArgs e)
+    {
+        _AdGrid.Visibility = Visibility.Collapsed;
+        _event?.Release();
     }
 
     private void UIElement_OnMouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)

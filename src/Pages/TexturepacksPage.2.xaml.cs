@@ -32,7 +32,7 @@ namespace ModInjector2.Pages {
                 return;
             }
             _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/Cytano Launcher;component/pages/texturepackspage.xaml", System.UriKind.Relative);
+            System.Uri resourceLocater = new System.Uri("/Myna Launcher;component/pages/texturepackspage.xaml", System.UriKind.Relative);
             
             #line 1 "..\..\..\..\..\Pages\TexturepacksPage.xaml"
             System.Windows.Application.LoadComponent(this, resourceLocater);
