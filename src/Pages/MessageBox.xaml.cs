@@ -55,7 +55,7 @@ public partial class MessageBox
             button.Click += (sender, e) =>
             {
                 result = _buttonsWrapPanel.Children.IndexOf(sender as UIElement);
-                Close();
+                _ = Close();
             };
             
             _buttonsWrapPanel.Children.Add(button);
@@ -90,13 +90,14 @@ public partial class MessageBox
         
         foreach (var button in pagesButtons)
         {
-            button.Click += (sender, e) =>
+            button.Click += async (sender, e) =>
             {
                 // The result is the button's position in the panel, which equals its index in the
                 // list: for ["Yes", "No"], clicking No gives 1. It is written before Release so
-                // the awaiting code reads the clicked value.
+                // the awaiting code reads the clicked value, and Release waits for the close so a
+                // dialog opened next is not hidden by it.
                 result = _buttonsWrapPanel.Children.IndexOf(sender as UIElement);
-                Close();
+                await Close();
                 semaphore.Release();
             };
             
@@ -111,10 +112,11 @@ public partial class MessageBox
     #endregion
 
     /// <summary>
-    /// Async void, so callers continue at once while the 250 ms shrink and fade run. Unlike the
-    /// page handlers it does not navigate, so the MessageBox page stays loaded for the next call.
+    /// The task ends once the 250 ms shrink and fade have run and the overlay is hidden; Show does
+    /// not wait for it. Unlike the page handlers it does not navigate, so the MessageBox page stays
+    /// loaded for the next call.
     /// </summary>
-    private static async void Close()
+    private static async Task Close()
     {
         Animations.BlurElement(MainWindow._MainGrid!, 16, 0, TimeSpan.FromMilliseconds(250));
         

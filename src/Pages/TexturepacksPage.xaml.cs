@@ -139,7 +139,7 @@ public partial class TexturepacksPage
         {
             PackName = pack.Name,
             Artist = pack.Artist,
-            BackgroundImage = new BitmapImage(new Uri(pack.BackgroundImage)),
+            BackgroundImage = pack.BackgroundImage is null ? null : new BitmapImage(new Uri(pack.BackgroundImage)),
             DownloadLink = pack.DownloadLink,
             Tags = pack.Filters,
             TagControls = pack.Filters.Select(filter => new ContentControl
@@ -265,8 +265,8 @@ public class Filter
 }
 
 /// <summary>
-/// Each entry in Filters must match some Filter.Name; BackgroundImage is turned into a Uri when
-/// items are built.
+/// Each entry in Filters must match some Filter.Name; BackgroundImage, when present, is turned into
+/// a Uri when items are built.
 /// </summary>
 public class Item
 {
