@@ -32,14 +32,13 @@ public static class Animations
 
         BlurElement(MainWindow._MainGrid, 0, 16, TimeSpan.FromMilliseconds(250));
 
-        var uniformScaleAnimation = new DoubleAnimation()
+        var scaleXAnimation = new DoubleAnimation()
         {
             Duration = new Duration(TimeSpan.FromMilliseconds(250)),
             EasingFunction = new QuadraticEase { EasingMode = EasingMode.EaseOut },
             To = 1d
         };
-        var scaleXAnimation = uniformScaleAnimation;
-        var scaleYAnimation = uniformScaleAnimation.Clone();
+        var scaleYAnimation = scaleXAnimation.Clone();
 
         var scaleStoryboard = new Storyboard();
         scaleStoryboard.Children.Add(scaleXAnimation);

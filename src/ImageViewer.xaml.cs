@@ -6,7 +6,7 @@ namespace ModInjector2;
 
 public partial class ImageViewer
 {
-    private bool _wtf;
+    private bool _magnificationSet;
     private double _zoomSize = 400;
 
     public ImageViewer(ImageSource imageSource)
@@ -17,9 +17,9 @@ public partial class ImageViewer
 
     private void UIElement_OnMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
     {
-        if (!_wtf)
+        if (!_magnificationSet)
         {
-            _wtf = true;
+            _magnificationSet = true;
             ZoomEffect.Magnification = 0.51f;
         }
 
@@ -34,11 +34,10 @@ public partial class ImageViewer
 
     private void MainImage_OnMouseMove(object sender, MouseEventArgs e)
     {
-        var mousePosition = Mouse.GetPosition(this);
-        ZoomEffect.MousePosition = mousePosition;
+        ZoomEffect.MousePosition = Mouse.GetPosition(this);
     }
 
-    private void MainWindow_OnLoaded(object? sender, RoutedEventArgs e)
+    private void ImageViewer_OnLoaded(object? sender, RoutedEventArgs e)
     {
         ZoomEffect.Resolution = new Size(ActualWidth, ActualHeight);
         ZoomEffect.Magnification = 0.5f;

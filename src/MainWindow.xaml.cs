@@ -21,7 +21,7 @@ public partial class MainWindow
     public static Grid _AdGrid;
     public static string MinecraftVersion = string.Empty;
     private const int Version = 2;
-    private static SemaphoreSlim? _event;
+    private static SemaphoreSlim? _adSemaphore;
 
     public MainWindow()
     {
@@ -38,14 +38,14 @@ public partial class MainWindow
 
     public static void ShowAd(SemaphoreSlim semaphore)
     {
-        _event = semaphore;
+        _adSemaphore = semaphore;
         _AdGrid.Visibility = Visibility.Visible;
     }
 
     private void ButtonBase_OnClick(object sender, RoutedEventArgs e)
     {
         _AdGrid.Visibility = Visibility.Collapsed;
-        _event?.Release();
+        _adSemaphore?.Release();
     }
 
     private void UIElement_OnMouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
@@ -76,42 +76,38 @@ public partial class MainWindow
         TexturePackPageImage.Visibility = Visibility.Visible;
         TexturePacksPageFrame.Visibility = Visibility.Hidden;
 
-        var uniformScaleAnimation = new ThicknessAnimation()
+        var slideAnimation = new ThicknessAnimation()
         {
             Duration = TimeSpan.FromMilliseconds(250),
             EasingFunction = new QuadraticEase { EasingMode = EasingMode.EaseInOut },
             To = new Thickness(0, 0, 0, 0)
         };
 
-        var uniformScaleAnimation2 = uniformScaleAnimation;
+        var slideStoryboard = new Storyboard();
 
-        var scaleStoryboard = new Storyboard();
+        Storyboard.SetTarget(slideAnimation, PageStackPanel);
+        Storyboard.SetTargetProperty(slideAnimation, new PropertyPath(MarginProperty));
 
-        Storyboard.SetTarget(uniformScaleAnimation2, PageStackPanel);
-        Storyboard.SetTargetProperty(uniformScaleAnimation2, new PropertyPath(MarginProperty));
-
-        scaleStoryboard.Children.Add(uniformScaleAnimation2);
-        scaleStoryboard.Begin(PageStackPanel);
+        slideStoryboard.Children.Add(slideAnimation);
+        slideStoryboard.Begin(PageStackPanel);
     }
 
     private async void Navigate_Texturepacks(object sender, RoutedEventArgs e)
     {
-        var uniformScaleAnimation = new ThicknessAnimation()
+        var slideAnimation = new ThicknessAnimation()
         {
             Duration = TimeSpan.FromMilliseconds(250),
             EasingFunction = new QuadraticEase { EasingMode = EasingMode.EaseInOut },
             To = new Thickness(-1050, 0, 0, 0)
         };
 
-        var uniformScaleAnimation2 = uniformScaleAnimation;
+        var slideStoryboard = new Storyboard();
 
-        var scaleStoryboard = new Storyboard();
+        Storyboard.SetTarget(slideAnimation, PageStackPanel);
+        Storyboard.SetTargetProperty(slideAnimation, new PropertyPath(MarginProperty));
 
-        Storyboard.SetTarget(uniformScaleAnimation2, PageStackPanel);
-        Storyboard.SetTargetProperty(uniformScaleAnimation2, new PropertyPath(MarginProperty));
-
-        scaleStoryboard.Children.Add(uniformScaleAnimation2);
-        scaleStoryboard.Begin(PageStackPanel);
+        slideStoryboard.Children.Add(slideAnimation);
+        slideStoryboard.Begin(PageStackPanel);
 
         await Task.Delay(250);
 
@@ -163,22 +159,21 @@ public partial class MainWindow
             // ignored
         }
 
-        List<Root>?
-            myDeserializedClass = null;
+        List<Root>? clients = null;
         try
         {
             using HttpClient httpClient = new HttpClient();
             string clientsText = await httpClient.GetStringAsync("https://cdn.launcher.example/clients.json");
 
-            myDeserializedClass = JsonConvert.DeserializeObject<List<Root>>(clientsText)!;
+            clients = JsonConvert.DeserializeObject<List<Root>>(clientsText)!;
         }
         catch (Exception ex)
         {
             Pages.MessageBox.Show("Unable to get clients", ex.Message);
         }
 
-        if (myDeserializedClass != null)
-            foreach (var item in myDeserializedClass.Select(item => new ClientListItem
+        if (clients != null)
+            foreach (var item in clients.Select(item => new ClientListItem
                      {
                          ClientName = item.clientName,
                          Type = item.type,
