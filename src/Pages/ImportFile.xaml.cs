@@ -53,7 +53,7 @@ public partial class ImportFile
         {
             From = 0.5,
             To = 0,
-            Duration = (Duration)TimeSpan.FromMilliseconds(250),
+            Duration = TimeSpan.FromMilliseconds(250),
         };
 
         MainWindow._DialogGrid.Background = new SolidColorBrush() {  Color = Colors.Black, Opacity = 0.5 };

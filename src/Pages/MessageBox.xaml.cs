@@ -64,8 +64,6 @@ public partial class MessageBox
         return result;
     }
 
-    #region public static Task<int> ShowAsync(string title, string content, List<string>? buttons = null)
-
     public static async Task<int> ShowAsync(string title, string content, List<string>? buttons = null)
     {
         _buttonsWrapPanel!.Children.Clear();
@@ -109,8 +107,6 @@ public partial class MessageBox
          return result;
     }
 
-    #endregion
-
     /// <summary>
     /// The task ends once the 250 ms shrink and fade have run and the overlay is hidden; Show does
     /// not wait for it. Unlike the page handlers it does not navigate, so the MessageBox page stays
@@ -145,7 +141,7 @@ public partial class MessageBox
         {
             From = 0.5,
             To = 0,
-            Duration = (Duration)TimeSpan.FromMilliseconds(250),
+            Duration = TimeSpan.FromMilliseconds(250),
         };
 
         MainWindow._DialogGrid.Background = new SolidColorBrush() {  Color = Colors.Black, Opacity = 0.5 };

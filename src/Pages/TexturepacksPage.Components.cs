@@ -76,7 +76,7 @@ namespace ModInjector2.Pages {
             this.SearchBorder = ((System.Windows.Controls.Border)(target));
             break;
             case 5:
-            this.SolidColorBrush1 = ((System.Windows.Media.SolidColorBrush)(target));
+            this.SearchBackgroundBrush = ((System.Windows.Media.SolidColorBrush)(target));
             break;
             case 6:
             this.SearchToggleButton = ((System.Windows.Controls.Primitives.ToggleButton)(target));
@@ -103,7 +103,7 @@ namespace ModInjector2.Pages {
             #line hidden
             break;
             case 8:
-            this.ClientsScrollViewer = ((System.Windows.Controls.ScrollViewer)(target));
+            this.TexturepacksScrollViewer = ((System.Windows.Controls.ScrollViewer)(target));
             break;
             case 9:
             this.VirtualizingItemsControl = ((WpfToolkit.Controls.VirtualizingItemsControl)(target));
@@ -139,7 +139,7 @@ namespace ModInjector2.Pages {
         
         
         #line 54 "..\..\..\..\..\Pages\TexturepacksPage.xaml"
-        internal System.Windows.Media.SolidColorBrush SolidColorBrush1;
+        internal System.Windows.Media.SolidColorBrush SearchBackgroundBrush;
         
         #line default
         #line hidden
@@ -160,7 +160,7 @@ namespace ModInjector2.Pages {
         
         
         #line 71 "..\..\..\..\..\Pages\TexturepacksPage.xaml"
-        internal System.Windows.Controls.ScrollViewer ClientsScrollViewer;
+        internal System.Windows.Controls.ScrollViewer TexturepacksScrollViewer;
         
         #line default
         #line hidden

@@ -197,8 +197,8 @@ public partial class TexturepacksPage
         if (!IsLoaded)
             return;
 
-        var contentControl = sender as RadioButton;
-        var filter = contentControl.Content as string;
+        var radioButton = sender as RadioButton;
+        var filter = radioButton.Content as string;
         
         _texturepackItems.Clear();
 
