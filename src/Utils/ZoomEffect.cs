@@ -8,7 +8,7 @@ namespace ModInjector2.Utils;
 /// <summary>
 /// ImageViewer's magnifier. Within Radius (a share of the width) of MousePosition, a pixel shows the
 /// input at mouse + (pixel - mouse) * Magnification; elsewhere the input is unchanged. The shader is
-/// compiled when the effect is created, by Windows' own d3dcompiler_47.
+/// compiled when the first effect is created, by Windows' own d3dcompiler_47.
 /// </summary>
 public class ZoomEffect : ShaderEffect
 {
@@ -28,6 +28,9 @@ public class ZoomEffect : ShaderEffect
             return tex2D(input, uv);
         }
         """;
+
+    private static readonly byte[] Bytecode =
+        Compiler.Compile(ShaderSource, "main", "ZoomEffect.hlsl", "ps_2_0").ToArray();
 
     public static readonly DependencyProperty InputProperty =
         RegisterPixelShaderSamplerProperty("Input", typeof(ZoomEffect), 0);
@@ -50,9 +53,8 @@ public class ZoomEffect : ShaderEffect
 
     public ZoomEffect()
     {
-        var bytecode = Compiler.Compile(ShaderSource, "main", "ZoomEffect.hlsl", "ps_2_0");
         PixelShader = new PixelShader();
-        PixelShader.SetStreamSource(new MemoryStream(bytecode.ToArray()));
+        PixelShader.SetStreamSource(new MemoryStream(Bytecode));
 
         UpdateShaderValue(InputProperty);
         UpdateShaderValue(MousePositionProperty);
